@@ -1,0 +1,7 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public enum MotionType {
+	WalkCycle, Grounded
+}
