@@ -70,6 +70,7 @@ public class SL_slender : MonoBehaviour {
 		// Every layer except 11, so the ground ray below passes through layer 11 objects.
 		layerMask = 1 << 11;
 		layerMask = ~layerMask;
+		StartCoroutine(hauntLottery());
 	}
 	float tmpDistance = 9999;
 	void FixedUpdate () {
