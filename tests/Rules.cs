@@ -14,7 +14,7 @@ public class Rules : Play {
 			Input.Hold(KeyCode.W);
 			Input.Hold(KeyCode.LeftShift);
 			Engine.Step();
-			for (steps = 1; player.instance._state == characterMovementState.sprint; steps++) Engine.Step();
+			for (steps = 1; player.instance._state == characterMovementState.sprint && steps < 2500; steps++) Engine.Step();
 			Assert.Equal(sprint + 1, steps);
 		}
 	}
