@@ -48,7 +48,7 @@ public static class Program {
 			}
 			Run(Time.fixedDeltaTime);
 			break;
-		case "turn":
+		case "turn" when inGame:
 			GameObject.Find("PLAYER").transform.localEulerAngles.y += float.Parse(words[1], CultureInfo.InvariantCulture);
 			break;
 		case "click":
@@ -58,7 +58,7 @@ public static class Program {
 			Input.mouseButton = false;
 			Input.mouseOver = null;
 			break;
-		case "save":
+		case "save" when inGame:
 			SL_saveStateManager.instance.save();
 			break;
 		default:

@@ -69,13 +69,12 @@ namespace UnityEngine {
 	}
 
 	public class Renderer : Component {
-		public bool enabled = true;
 		public Material material = new Material();
 		/// <summary>Active, and in front of the main camera within its field of view, seen from above.</summary>
 		public bool isVisible {
 			get {
 				Camera cam = Camera.main;
-				if (!cam || !enabled || !gameObject.activeInHierarchy) return false;
+				if (!cam || !gameObject.activeInHierarchy) return false;
 				Vector3 to = transform.position - cam.transform.position, ahead = cam.transform.forward;
 				to.y = 0;
 				float cos = (to.x * ahead.x + to.z * ahead.z) / (to.magnitude * ahead.magnitude);
@@ -102,11 +101,7 @@ namespace UnityEngine {
 	public class Texture : Object {}
 	public class Texture2D : Texture {}
 	public class MovieTexture : Texture {
-		public bool isPlaying;
-		public void Play () {
-			isPlaying = true;
-			Console.WriteLine("movie: " + name);
-		}
+		public void Play () { Console.WriteLine("movie: " + name); }
 	}
 
 	public class Terrain : Behaviour {
