@@ -96,10 +96,11 @@ public class Rules : Play {
 		Assert.False(PlayerPrefs.HasKey("hardnoteWoods"));
 		Load("hard", "continue");
 		Assert.NotNull(GameObject.Find("noteWoods"));
+		Assert.NotNull(GameObject.Find("battery"));
 	}
 
 	[Fact]
-	public void AppearanceWithoutLineOrSoundStillPlacesTheStalker () {
+	public void AppearanceWithoutLineOrSoundStillPlacesAndHidesTheStalker () {
 		Load("easy");
 		SL_slenderOnDemand appear = GameObject.Find("slenderAppears").GetComponent<SL_slenderOnDemand>();
 		appear.sayText = "";
@@ -108,5 +109,7 @@ public class Rules : Play {
 		Assert.Equal(34, Stalker.position.z, 3);
 		Assert.Equal(0, Count("sound: sting"));
 		Assert.Equal("", SL_GUI.instance.characterText);
+		Do("hold 2");
+		Assert.Equal(new Vector3(0, 0, 100), Stalker.position);
 	}
 }
