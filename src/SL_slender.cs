@@ -127,10 +127,10 @@ public class SL_slender : MonoBehaviour {
 		
 				if (tmpDistance < 30 && !tricking && this.destroyScreen) {
 					// The caps shrink with distance. At 10 units grain is capped at 0.5 and
-					// distortion at 0.025. Both caps reach 0 at 15 units. Below the cap each value
-					// grows by 1 per second.
-					float tmpGrainMax = 1.5f - tmpDistance * 0.1f;
-					float tmpDistMax = (1.5f - tmpDistance * 0.1f) * 0.05f;
+					// distortion at 0.025. Past about 14.5 units both hold at the far floors of 0.05
+					// and 0.002. Below the cap each value grows by 1 per second.
+					float tmpGrainMax = Mathf.Max(1.5f - tmpDistance * 0.1f, 0.05f);
+					float tmpDistMax = Mathf.Max((1.5f - tmpDistance * 0.1f) * 0.05f, 0.002f);
 					noise.grainIntensityMax += Time.fixedDeltaTime;
 					noise.distortionAmplitudeScale += Time.fixedDeltaTime;
 					if (noise.grainIntensityMax > tmpGrainMax) {

@@ -4,7 +4,7 @@ public class SL_storeData : MonoBehaviour {
 	
 	void Awake () {
 		if (SL_saveStateManager.instance.loadedGame) {
-			if (PlayerPrefs.GetInt(PlayerPrefs.GetString("DFCT") + gameObject.name) == 1) {
+			if (PlayerPrefs.GetInt(PlayerPrefs.GetString("DFCT") + gameObject.name) != 1) {
 				Destroy(gameObject);
 			}
 		}else {
@@ -12,7 +12,7 @@ public class SL_storeData : MonoBehaviour {
 		}
 	}
 	void saveGame() {
-		// Anything still present when saving is marked 1 and destroyed on load.
+		// Anything still present when saving is marked 1 and kept on load; the rest is destroyed.
 		PlayerPrefs.SetInt(PlayerPrefs.GetString("DFCT") + gameObject.name, 1);
 	}
 }

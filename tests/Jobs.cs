@@ -154,7 +154,7 @@ public class Jobs : Play {
 		Assert.Equal(z, Me.position.z, 3);
 		Assert.Null(GameObject.Find("noteWoods"));
 		Assert.NotNull(GameObject.Find("titleHouse"));
-		Assert.Null(GameObject.Find("battery"));
+		Assert.NotNull(GameObject.Find("battery"));
 		Load("menu");
 		Assert.NotNull(GameObject.Find("continue_hard"));
 		Assert.Null(GameObject.Find("continue_easy"));

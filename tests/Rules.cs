@@ -94,9 +94,11 @@ public class Rules : Play {
 		Assert.NotNull(GameObject.Find("noteWoods"));
 		Load("hard");
 		Assert.False(PlayerPrefs.HasKey("hardnoteWoods"));
+		Object.Destroy(GameObject.Find("battery"));
+		Do("hold 1", "save");
 		Load("hard", "continue");
 		Assert.NotNull(GameObject.Find("noteWoods"));
-		Assert.NotNull(GameObject.Find("battery"));
+		Assert.Null(GameObject.Find("battery"));
 	}
 
 	[Fact]

@@ -51,6 +51,7 @@ namespace UnityEngine {
 	public static class Mathf {
 		public const float Infinity = float.PositiveInfinity;
 		public static float Clamp01 (float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
+		public static float Max (float a, float b) { return a > b ? a : b; }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static int RoundToInt (float f) { return (int)Math.Round(f); }
 	}
