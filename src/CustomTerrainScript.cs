@@ -29,7 +29,7 @@ public class CustomTerrainScript : MonoBehaviour {
 	
 	void Start () {
 		// Needs a Terrain on this object.
-		Terrain terrain = (Terrain) GetComponent(typeof(Terrain));
+		Terrain terrain = GetComponent<Terrain>();
 		
 		// An unassigned bump map is skipped and leaves the previous global value in place.
 		if (Bump0) Shader.SetGlobalTexture ("_BumpMap0", Bump0);

@@ -95,7 +95,6 @@ public class SL_slender : MonoBehaviour {
 				if (SL_Game.instance.alive) {
 
 				RaycastHit hit;
-				hit = new RaycastHit();
 				
 				// The ray starts 2 units up so it still finds the surface the stalker is standing
 				// in or just below.
@@ -109,7 +108,7 @@ public class SL_slender : MonoBehaviour {
 
 					bool tmpPawnVisible = true;
 					
-					Vector3 forward = transform.TransformDirection(Vector3.forward * 1);
+					Vector3 forward = transform.TransformDirection(Vector3.forward);
 					// Anything within 5 units straight ahead counts as blocking the view and stops
 					// the stare countdown. If that thing is the player, a chase starts at once.
 					if (Physics.Raycast(position, forward, out hit, 5))
@@ -204,8 +203,7 @@ public class SL_slender : MonoBehaviour {
 			hideSound.Play();
 			chasing = false;
 			Debug.Log("hide");
-			Vector3 farDestination = Vector3.zero;
-			farDestination = playerObject.transform.position - playerObject.transform.forward * 15;
+			Vector3 farDestination = playerObject.transform.position - playerObject.transform.forward * 15;
 			gameObject.transform.position = farDestination;
 			alreadyHaunted = false;
 		}else if(!SL_Player.instance.insideBuilding){
@@ -213,16 +211,14 @@ public class SL_slender : MonoBehaviour {
 					chasing = true;
 				}
 				if (type == "FACE" && !alreadyHaunted) {
-					Vector3 playerDestination = Vector3.zero;
-					playerDestination = playerObject.transform.position + playerObject.transform.forward * 30;
+					Vector3 playerDestination = playerObject.transform.position + playerObject.transform.forward * 30;
 					gameObject.transform.position = playerDestination;
 					hauntSound.gameObject.transform.position = gameObject.transform.position;
 					hauntSound.Play();
 					alreadyHaunted = true;
 				}
 				if (type == "SPY" && !alreadyHaunted) {
-					Vector3 spyDestination = Vector3.zero;
-					spyDestination = playerObject.transform.position - playerObject.transform.forward * 10;
+					Vector3 spyDestination = playerObject.transform.position - playerObject.transform.forward * 10;
 					gameObject.transform.position = spyDestination;
 					hauntSound.gameObject.transform.position = gameObject.transform.position;
 					hauntSound.Play();
@@ -238,13 +234,12 @@ public class SL_slender : MonoBehaviour {
 			foreach (GameObject root in spotRoots) {
 				if (root.active) {
 					SL_homeSlenderSpot[] spots = root.GetComponentsInChildren<SL_homeSlenderSpot>();
-					int tmp = Random.Range(0, spots.Length);
-					GameObject spotObject = spots[tmp].gameObject;
+					GameObject spotObject = spots[Random.Range(0, spots.Length)].gameObject;
 					if (!spotObject.renderer.isVisible) {
 						float distance = Vector3.Distance(spotObject.transform.position, SL_Player.instance.gameObject.transform.position);
 				
 						if (distance >= 2.0f) {
-							gameObject.transform.position = spotObject.gameObject.transform.position;
+							gameObject.transform.position = spotObject.transform.position;
 							alreadyHaunted = true;
 
 						}
@@ -281,16 +276,14 @@ public class SL_slender : MonoBehaviour {
 			chasing = true;
 		}
 		if (type == "FACE") {
-			Vector3 playerDestination = Vector3.zero;
-			playerDestination = playerObject.transform.position + playerObject.transform.forward * 30;
+			Vector3 playerDestination = playerObject.transform.position + playerObject.transform.forward * 30;
 			gameObject.transform.position = playerDestination;
 			hauntSound.gameObject.transform.position = gameObject.transform.position;
 			hauntSound.Play();
 			alreadyHaunted = true;
 		}
 		if (type == "SPY") {
-			Vector3 spyDestination = Vector3.zero;
-			spyDestination = playerObject.transform.position - playerObject.transform.forward * 10;
+			Vector3 spyDestination = playerObject.transform.position - playerObject.transform.forward * 10;
 			gameObject.transform.position = spyDestination;
 			hauntSound.gameObject.transform.position = gameObject.transform.position;
 			hauntSound.Play();
