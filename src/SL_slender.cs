@@ -72,19 +72,19 @@ public class SL_slender : MonoBehaviour {
 		layerMask = ~layerMask;
 		StartCoroutine(hauntLottery());
 	}
-	float tmpDistance = 9999;
+	float playerDistance = 9999;
 	void FixedUpdate () {
 
 			if (!noiseSound.isPlaying) {
 				noiseSound.Play();
 			}
 			
-			Vector3 destinationPositon = playerGround.position;
+			Vector3 destinationPosition = playerGround.position;
 			// Aim at the player's ground point at our own height, so LookAt only turns around the
 			// vertical axis.
-			destinationPositon.y = transform.position.y;
+			destinationPosition.y = transform.position.y;
 			
-			gameObject.transform.LookAt(destinationPositon, Vector3.up);
+			gameObject.transform.LookAt(destinationPosition, Vector3.up);
 			
 			// Screen effects come back once any camera renders the pawn again after looking away
 			// turned them off.
@@ -106,7 +106,7 @@ public class SL_slender : MonoBehaviour {
 					transform.position = hit.point;
 				}
 
-					bool tmpPawnVisible = true;
+					bool viewClear = true;
 					
 					Vector3 forward = transform.TransformDirection(Vector3.forward);
 					// Anything within 5 units straight ahead counts as blocking the view and stops
@@ -116,33 +116,33 @@ public class SL_slender : MonoBehaviour {
 						if (hit.collider.name == "PLAYER") {
 							chasing = true;
 						}
-						tmpPawnVisible = false;
+						viewClear = false;
 					}
 		
 					
 
 				
-				tmpDistance = Vector3.Distance(gameObject.transform.position, playerObject.transform.position);
+				playerDistance = Vector3.Distance(gameObject.transform.position, playerObject.transform.position);
 		
-				if (tmpDistance < 30 && !tricking && this.destroyScreen) {
+				if (playerDistance < 30 && !tricking && this.destroyScreen) {
 					// The caps shrink with distance. At 10 units grain is capped at 0.5 and
 					// distortion at 0.025. Past about 14.5 units both hold at the far floors of 0.05
 					// and 0.002. Below the cap each value grows by 1 per second.
-					float tmpGrainMax = Mathf.Max(1.5f - tmpDistance * 0.1f, 0.05f);
-					float tmpDistMax = Mathf.Max((1.5f - tmpDistance * 0.1f) * 0.05f, 0.002f);
+					float grainMax = Mathf.Max(1.5f - playerDistance * 0.1f, 0.05f);
+					float distortionMax = Mathf.Max((1.5f - playerDistance * 0.1f) * 0.05f, 0.002f);
 					noise.grainIntensityMax += Time.fixedDeltaTime;
 					noise.distortionAmplitudeScale += Time.fixedDeltaTime;
-					if (noise.grainIntensityMax > tmpGrainMax) {
-						noise.grainIntensityMax = tmpGrainMax;
+					if (noise.grainIntensityMax > grainMax) {
+						noise.grainIntensityMax = grainMax;
 					}
 					
-					if (noise.distortionAmplitudeScale > tmpDistMax) {
-						noise.distortionAmplitudeScale = tmpDistMax;
+					if (noise.distortionAmplitudeScale > distortionMax) {
+						noise.distortionAmplitudeScale = distortionMax;
 					}
 					
 					noiseSound.volume += Time.fixedDeltaTime;
 
-					if (pawn.renderer.isVisible && tmpPawnVisible) {
+					if (pawn.renderer.isVisible && viewClear) {
 						// Counts physics steps while the pawn is seen unobstructed. At a 0.02 s
 						// step, hard's 100 steps is 2 seconds of staring before a chase.
 						chasingTime -- ;
@@ -298,58 +298,58 @@ public class SL_slender : MonoBehaviour {
 	/// need agro raised above its starting 1.
 	/// </summary>
 	public void haunt() {
-		int tmp = Random.Range(0, 8); 
+		int draw = Random.Range(0, 8); 
 		if (PlayerPrefs.GetString("DFCT") == "easy") {
-			if (tmp == 0 && agro >= 15) {
+			if (draw == 0 && agro >= 15) {
 				haunt("SPY");
 			}
-			if (tmp == 1) {
+			if (draw == 1) {
 				haunt("TRICK");
 			}
-			if (tmp == 2 && agro >= 15) {
+			if (draw == 2 && agro >= 15) {
 				haunt("FACE");
 			}
-			if (tmp == 4) {
+			if (draw == 4) {
 				haunt("HIDE");
 			}
-			if (tmp == 5 && teleportCount < 1 && agro > 50) {
+			if (draw == 5 && teleportCount < 1 && agro > 50) {
 				haunt("TELEPORT");
 			}
 		}
 		if (PlayerPrefs.GetString("DFCT") == "normal") {
-			if (tmp == 0 && agro >= 5) {
+			if (draw == 0 && agro >= 5) {
 				haunt("SPY");
 			}
-			if (tmp == 1) {
+			if (draw == 1) {
 				haunt("TRICK");
 			}
-			if (tmp == 2 && agro >= 5) {
+			if (draw == 2 && agro >= 5) {
 				haunt("FACE");
 			}
-			if (tmp == 4) {
+			if (draw == 4) {
 				haunt("HIDE");
 			}
-			if (tmp == 5 && teleportCount < 3 && agro > 30) {
+			if (draw == 5 && teleportCount < 3 && agro > 30) {
 				haunt("TELEPORT");
 			}
 		}
 		if (PlayerPrefs.GetString("DFCT") == "hard") {
-			if (tmp == 0) {
+			if (draw == 0) {
 				haunt("SPY");
 			}
-			if (tmp == 1) {
+			if (draw == 1) {
 				haunt("TRICK");
 			}
-			if (tmp == 2) {
+			if (draw == 2) {
 				haunt("FACE");
 			}
-			if (tmp == 3 && agro >= 45) {
+			if (draw == 3 && agro >= 45) {
 				haunt("CHASE");
 			}
-			if (tmp == 4) {
+			if (draw == 4) {
 				haunt("HIDE");
 			}
-			if (tmp == 5 && teleportCount < 5 && agro > 10) {
+			if (draw == 5 && teleportCount < 5 && agro > 10) {
 				haunt("TELEPORT");
 			}
 		}
@@ -376,10 +376,10 @@ public class SL_slender : MonoBehaviour {
 				enabled = false;
 				break;
 			}
-			int tmp = Random.Range(0, 100);
+			int draw = Random.Range(0, 100);
 			// Only draws 101-agro to 99 pass, which is agro-1 chances in 100. So agro 10 gives 9%
 			// per draw, and agro 1 gives none.
-			if (tmp > 100 - agro) {
+			if (draw > 100 - agro) {
 				haunt();
 			}
 			yield return new WaitForSeconds(hauntDelay);

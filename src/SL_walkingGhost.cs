@@ -14,10 +14,10 @@ public class SL_walkingGhost : MonoBehaviour {
 	
 	void Update () {
 		if (SL_Game.instance.alive) {
-			float tmp = Vector3.Distance(gameObject.transform.position, _agent.destination);
+			float distance = Vector3.Distance(gameObject.transform.position, _agent.destination);
 			// Within 0.5 units of its destination it moves to the next waypoint, wrapping to 0.
 			// While the ultra light is on, it walks to the player instead.
-			if (tmp <= 0.5f) {
+			if (distance <= 0.5f) {
 				currWaypoint ++;
 				if (currWaypoint > wayPoints.Length - 1) {
 					currWaypoint = 0;
